@@ -30,6 +30,6 @@ public class spikes2 : MonoBehaviour
     private void Tuske()
     {
         transform.position = Vector2.MoveTowards(new Vector2(10f, -3f), waypointspike.transform.position, Time.deltaTime * 2f);
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
 }

@@ -31,7 +31,6 @@ public class spikes3 : MonoBehaviour
     {
         // Moves from a fixed point, not from its own position, at most Time.deltaTime * 2 units.
         transform.position = Vector2.MoveTowards(new Vector2(-5f, -3f), waypointspike.transform.position, Time.deltaTime * 2f);
-        // Fetches a 3D Collider; a 2D-only object has none and this line then fails.
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
 }

@@ -35,14 +35,13 @@ public class spikes4 : MonoBehaviour
     private void Tuske2()
     {
         transform.position = Vector2.MoveTowards(new Vector2(-4f, -3f), waypointspike.transform.position, Time.deltaTime * 2f);
-        // Asks for a 3D Collider, which a 2D-only object does not have.
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
     private void Tuske3()
     {
         // Starts from a different fixed point than Tuske2, so the fourth entry puts the spike
         // elsewhere.
         transform.position = Vector2.MoveTowards(new Vector2(-7f, -3f), waypointspike.transform.position, Time.deltaTime * 2f);
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
 }

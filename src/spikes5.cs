@@ -32,6 +32,6 @@ public class spikes5 : MonoBehaviour
     {
         // Start point is fixed, so repeated calls place the spike in the same spot.
         transform.position = Vector2.MoveTowards(new Vector2(27.5f, -13.5f), waypointspike.transform.position, Time.deltaTime * 2f);
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
 }

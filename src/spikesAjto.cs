@@ -29,6 +29,6 @@ public class spikesAjto : MonoBehaviour
     {
         // Start point is far off, so the spike ends near there, not near the door.
         transform.position = Vector2.MoveTowards(new Vector2(100f, -3f), waypointspike.transform.position, Time.deltaTime * 2f);
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
 }

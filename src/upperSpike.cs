@@ -37,12 +37,12 @@ public class upperSpike : MonoBehaviour
     private void Tuske()
     {
         transform.position = Vector2.MoveTowards(new Vector2(29.5f, -12.5f), waypointspike.transform.position, Time.deltaTime * 2f);
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
     private void Tuske2()
     {
         // Sends the spike far from the play area to get it out of the way.
         transform.position = Vector2.MoveTowards(new Vector2(100f, -100f), waypointspike.transform.position, Time.deltaTime * 2f);
-        gameObject.GetComponent<Collider>().isTrigger = false;
+        gameObject.GetComponent<Collider2D>().isTrigger = false;
     }
 }
