@@ -30,7 +30,7 @@ public class NPCScript : MonoBehaviour
     void Start()
     {
         dialoges = new Queue<string[]>();
-        // Only one dialogue is queued, so a second E press empties the queue and Dequeue throws.
+        // Only one dialogue is queued; E reads it with Peek, so it can be shown again.
         dialoges.Enqueue(dialoge1);
     }
 
@@ -45,7 +45,7 @@ public class NPCScript : MonoBehaviour
                     fal.SetActive(false);
                 }
                 {
-                    active = dialoges.Dequeue();
+                    active = dialoges.Peek();
                     // Pressing E with the panel already open closes it rather than restarting.
                     if (dialogePanel.activeInHierarchy == true)
                     {
