@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public enum RigidbodyType2D
     {
-        Dynamic, Kinematic, Static
+        Dynamic, Static
     }
 
     public class Rigidbody2D : Component
