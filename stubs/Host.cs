@@ -63,14 +63,11 @@ namespace UnityEngine
             foreach (var script in Scripts().Where(s => !s.started))
             {
                 script.started = true;
-                GameObject.Call(script, "Start");
+                CallIfActive(script, "Start");
             }
             foreach (var script in Scripts())
             {
-                if (script.gameObject.activeInHierarchy)
-                {
-                    GameObject.Call(script, "Update");
-                }
+                CallIfActive(script, "Update");
             }
             foreach (var item in pending.Where(p => p.due <= time).ToList())
             {
@@ -97,6 +94,15 @@ namespace UnityEngine
             {
                 float wait = routine.Current is WaitForSeconds w ? w.seconds : 0;
                 pending.Add(new Pending { owner = owner, due = time + wait, routine = routine });
+            }
+        }
+
+        // A script whose object a load destroyed earlier in the frame is passed over.
+        private static void CallIfActive(MonoBehaviour script, string method)
+        {
+            if (script.gameObject.activeInHierarchy)
+            {
+                GameObject.Call(script, method);
             }
         }
 
