@@ -69,6 +69,7 @@ public class NPCScript : MonoBehaviour
 
     public void ZeroText()
     {
+        StopAllCoroutines();
         textBox.text = "";
         indexperdialoge = 0;
         dialogePanel.SetActive(false);

@@ -11,7 +11,7 @@ public class ZenePalya3 : MonoBehaviour
     public AudioClip background;
 
     /// <summary>
-    /// The first instance is kept; later copies only destroy themselves in build index 3.
+    /// The first instance is kept; later copies destroy themselves.
     /// </summary>
     public static ZenePalya3 instance;
 
@@ -38,10 +38,7 @@ public class ZenePalya3 : MonoBehaviour
         }
         else
         {
-            if (SceneManager.GetActiveScene().buildIndex == 3)
-            {
-                Destroy(gameObject);
-            }
+            Destroy(gameObject);
         }
     }
 }
