@@ -57,8 +57,7 @@ public class playerMovement1 : MonoBehaviour
     //State machine ami leirja hogy a player hogyan mozog
     private void UpdateAnimationState()
     {
-        // Values match MovementState order: 0 idle, 1 running, 2 jumping, 3 falling.
-        int movementState=0;
+        MovementState movementState=MovementState.idle;
         if (dirX > 0f)
         {
             // Step sound starts only on the ground and is not restarted while still playing.
@@ -66,7 +65,7 @@ public class playerMovement1 : MonoBehaviour
             {
                 stepSound.Play();
             }
-            movementState =1;
+            movementState =MovementState.running;
             // flipX true faces right, so the sprite art must face left by default.
             spriteRend.flipX = true;
         }
@@ -76,25 +75,26 @@ public class playerMovement1 : MonoBehaviour
             {
                 stepSound.Play();
             }
-            movementState =1;
+            movementState =MovementState.running;
             spriteRend.flipX = false;
         }
         else
         {
-            movementState =0;
+            movementState =MovementState.idle;
         }
         
         // The ±0.1 dead zone keeps tiny vertical jitter on the ground from counting as a jump or
         // fall.
         if(rigidBody.velocity.y > .1f)
         {
-            movementState =2;
+            movementState =MovementState.jumping;
         }
         else if(rigidBody.velocity.y < -.1f)
         {
-            movementState =3;
+            movementState =MovementState.falling;
         }
-        animator.SetInteger("movementState",movementState);
+        // The animator reads the enum as an int: idle 0, running 1, jumping 2, falling 3.
+        animator.SetInteger("movementState",(int)movementState);
     }
     private bool OnTheGround()
     {
