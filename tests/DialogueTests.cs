@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 8 and 9: the intro and NPC dialogues.
+// The intro and NPC dialogues.
 public class DialogueTests : EngineTest
 {
     [Fact]

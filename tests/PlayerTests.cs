@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 3 to 6: platformer and top-down movement, death and restart.
+// Platformer and top-down movement, death and restart.
 public class PlayerTests : EngineTest
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 1, 2, 7, 10 and 11: menu, scene exits, camera, music and falling ground.
+// Menu, scene exits, camera, music and falling ground.
 public class SceneTests : EngineTest
 {
     [Fact]

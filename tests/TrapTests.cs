@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 and 13: moving doors and spike traps.
+// Moving doors and spike traps.
 public class TrapTests : EngineTest
 {
     [Fact]
